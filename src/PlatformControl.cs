@@ -45,7 +45,7 @@ public class PlatformControl : MonoBehaviour {
 
     public AndroidJavaObject GetAndroidObject()
     {
-        AndroidJavaClass njc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+        using AndroidJavaClass njc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
         AndroidJavaObject njo = njc.GetStatic<AndroidJavaObject>("currentActivity");
         return njo;
     }
@@ -96,7 +96,8 @@ public class PlatformControl : MonoBehaviour {
     {
         // Only the first argument is sent, as its ToString text, so an ADTYPE goes across as its
         // name.
-        GetAndroidObject().Call("UnityCallAndroid", args[0].ToString()); 
+        using AndroidJavaObject activity = GetAndroidObject();
+        activity.Call("UnityCallAndroid", args[0].ToString()); 
     }
 
     public void AndroidCallUnity(string value)

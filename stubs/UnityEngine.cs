@@ -79,8 +79,12 @@ namespace UnityEngine
     /// <summary>
     /// The activity: prints each call, the method and its arguments, and answers nothing itself.
     /// </summary>
-    public class AndroidJavaObject
+    public class AndroidJavaObject : IDisposable
     {
+        public void Dispose()
+        {
+        }
+
         public void Call(string methodName, params object[] args)
         {
             Console.WriteLine(methodName + " " + string.Join(" ", args));
