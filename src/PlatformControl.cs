@@ -45,9 +45,8 @@ public class PlatformControl : MonoBehaviour {
 
     public AndroidJavaObject GetAndroidObject()
     {
-        using AndroidJavaClass njc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-        AndroidJavaObject njo = njc.GetStatic<AndroidJavaObject>("currentActivity");
-        return njo;
+        using AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+        return unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
     }
 
     public void SDKCallBack(params object[] args)
