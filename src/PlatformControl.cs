@@ -59,7 +59,7 @@ public class PlatformControl : MonoBehaviour {
                 UnityCallAndroid(ADTYPE.BANNER);
                 break;
             case 100://native
-                UnityCallAndroid(ADTYPE.NATIVE); ;
+                UnityCallAndroid(ADTYPE.NATIVE);
                 break;
             case 200://nativeclick
                 UnityCallAndroid(ADTYPE.NATIVECLICK);
